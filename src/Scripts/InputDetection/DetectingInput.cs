@@ -20,7 +20,7 @@ public class DetectingInput : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        Debug.Log(Input.GetJoystickNames());
+        Debug.Log(string.Join(", ", Input.GetJoystickNames()));
     }
 
     // Update is called once per frame
