@@ -14,6 +14,7 @@ public class GetSick : MonoBehaviour
     {
         if(Input.GetKeyDown(KeyCode.F))
         {
+            myHud.GetSick("The Plague");
         }
     }
 }
