@@ -122,7 +122,7 @@ public class DetectingInput : MonoBehaviour
     {
         this.GetComponent<Player>().ShotFired();
         CurrentShootCDR = ShootingCDRAmt;
-        GameObject Vaccine = Instantiate(Vaccination, VaccinationSpawnPoint.transform.position, PlayerCam.transform.rotation * Vaccination.transform.rotation);
+        Instantiate(Vaccination, VaccinationSpawnPoint.transform.position, PlayerCam.transform.rotation * Vaccination.transform.rotation);
     }
 
     /// <summary>

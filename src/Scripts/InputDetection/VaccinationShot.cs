@@ -30,7 +30,7 @@ public class VaccinationShot : MonoBehaviour
     {
         if(collision.GetComponent<ProjectileBlocker>())
         {
-            GameObject Smashy = Instantiate(SmashParticle, this.transform.position, Quaternion.identity);
+            Instantiate(SmashParticle, this.transform.position, Quaternion.identity);
             this.GetComponent<AudioSource>().clip = Smash;
             this.GetComponent<AudioSource>().Play();
             Invoke("DestroyThisObj", 0.25f);
@@ -38,7 +38,7 @@ public class VaccinationShot : MonoBehaviour
 
         if(collision.tag == "Player1" || collision.tag == "Player2")
         {
-            GameObject Smashy = Instantiate(SmashParticle, this.transform.position, Quaternion.identity);
+            Instantiate(SmashParticle, this.transform.position, Quaternion.identity);
             collision.GetComponent<Player>().RemoveSickness();
 
             this.GetComponent<AudioSource>().clip = Smash;
