@@ -75,7 +75,7 @@ public class HUD : MonoBehaviour
     //Sets Text
     public void GetSick(string Sickness)
     {
-        //"set a Text." with illness name
+        //set the sick text with illness name
         sickText.text = "Got " + Sickness + "!";
         //bring up got sick slot
         this.GetComponent<Animator>().SetBool("JustGotSick", true);
